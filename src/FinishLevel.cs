@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
   public GameObject winUI;
 
      /// <summary>
-     /// Fires for any collider entering. Time.timeScale stays 0 across scene loads until set back.
+     /// Fires for any collider entering. Time.timeScale stays 0 until LevelPageManager loads a scene.
      /// </summary>
      private void OnTriggerEnter2D(Collider2D other)
      {

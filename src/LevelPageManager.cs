@@ -31,6 +31,7 @@ public class LevelPageManager : MonoBehaviour
 
         {
 
+            Time.timeScale = 1f; // a finished level left play paused
             SceneManager.LoadScene(sceneNames[currentPage]);
 
         }
@@ -51,6 +52,7 @@ public class LevelPageManager : MonoBehaviour
 
     {
 
+        Time.timeScale = 1f;
         SceneManager.LoadScene("MainMenu");
 
     }
@@ -123,6 +125,7 @@ public class LevelPageManager : MonoBehaviour
     public void LoadNextLevel()
     {
         int nextLevelIndex = currentLevelIndex + 1;
+        Time.timeScale = 1f;
 
         if (nextLevelIndex < SceneManager.sceneCountInBuildSettings)
         {
