@@ -21,7 +21,7 @@ public struct Vector2
 
 public struct Color
 {
-    public float r, g, b, a;
+    public float a;
 }
 
 public static class Mathf
