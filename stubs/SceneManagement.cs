@@ -18,14 +18,7 @@ public static class SceneManager
 
     public static Scene GetActiveScene() => active;
 
-    public static void LoadScene(string sceneName)
-    {
-        int index = Array.IndexOf(buildScenes, sceneName);
-        if (index < 0)
-            Console.WriteLine("Error: no scene " + sceneName);
-        else
-            LoadScene(index);
-    }
+    public static void LoadScene(string sceneName) => LoadScene(Array.IndexOf(buildScenes, sceneName));
 
     public static void LoadScene(int sceneBuildIndex)
     {

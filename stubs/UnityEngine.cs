@@ -123,8 +123,7 @@ public enum ForceMode2D { Impulse }
 public class Rigidbody2D : Component
 {
     public Vector2 linearVelocity;
-    public float mass = 1f;
-    public void AddForce(Vector2 force, ForceMode2D mode) => linearVelocity += force * (1f / mass);
+    public void AddForce(Vector2 force, ForceMode2D mode) => linearVelocity += force;
 }
 
 public class Collider2D : Component { }
