@@ -14,7 +14,7 @@ picker.LoadLevel();
 Console.WriteLine($"Picker shows {shown}, loads {SceneManager.GetActiveScene().name}");
 
 Collider2D player = Scenes.Player(out Rigidbody2D body);
-player.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
+Scenes.Touch(player, "OnCollisionEnter2D", 0f, 1f);
 InputAction.Actuate("Move", new Vector2(1f, 0f));
 Engine.Step(0.25f);
 Console.WriteLine("Velocity after moving right: " + body.linearVelocity);

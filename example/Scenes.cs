@@ -25,6 +25,10 @@ public static class Scenes
         return collider;
     }
 
+    // The body's collider meets a surface whose normal is (x, y).
+    public static void Touch(Component body, string message, float x, float y) =>
+        body.gameObject.SendMessage(message, new Collision2D { contacts = new[] { new ContactPoint2D { normal = new Vector2(x, y) } } });
+
     public static void FadeZone(GameObject fadeIn, GameObject fadeOut, Collider2D other, float duration)
     {
         FadeOnTrigger fade = new GameObject("FadeZone").AddComponent<FadeOnTrigger>();

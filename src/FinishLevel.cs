@@ -8,10 +8,13 @@ using UnityEngine.SceneManagement;
   public GameObject winUI;
 
      /// <summary>
-     /// Fires for any collider entering. Time.timeScale stays 0 until LevelPageManager loads a scene.
+     /// Fires for the player alone. Time.timeScale stays 0 until LevelPageManager loads a scene.
      /// </summary>
      private void OnTriggerEnter2D(Collider2D other)
      {
+            if (!other.CompareTag("Player"))
+                return;
+
             // Show UI if assigned
             if (winUI != null)
             {

@@ -53,8 +53,8 @@ public class PlayerMovement : MonoBehaviour
         if (isGrounded)
         {
             Vector2 jumpDirection = transform.up;
-            // Clear vertical velocity so jump is clean
-            rb.linearVelocity = new Vector2(rb.linearVelocity.x, 0);
+            // Clear velocity along up so jump is clean
+            rb.linearVelocity += jumpDirection * -Vector2.Dot(rb.linearVelocity, jumpDirection);
             rb.AddForce(jumpDirection * jumpForce, ForceMode2D.Impulse);
             isGrounded = false;
             // Keeps OnCollisionStay2D from re-grounding the player off the contact it is leaving;
@@ -65,8 +65,7 @@ public class PlayerMovement : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        // Any collision grounds the player, whatever the contact direction.
-        isGrounded = true;
+        CheckGroundCollision(collision);
         justJumped = false;
     }
     private void OnCollisionStay2D(Collision2D collision)
@@ -74,7 +73,7 @@ public class PlayerMovement : MonoBehaviour
         // Only set grounded true if we didn't just jump this frame
         if (!justJumped)
         {
-            isGrounded = true;
+            CheckGroundCollision(collision);
         }
     }
 

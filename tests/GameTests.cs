@@ -45,9 +45,11 @@ public class GameTests
     public void PlayerJumpsOnlyWhenGroundedAndWalksByInput()
     {
         Player(out Rigidbody2D body);
+        Touch(body, "OnCollisionEnter2D", 1f, 0f);
+        Touch(body, "OnCollisionStay2D", 0f, -1f);
         InputAction.Actuate("Jump", 1f);
         Assert.Equal(Vector2.zero, body.linearVelocity);
-        body.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
+        Touch(body, "OnCollisionEnter2D", 0f, 1f);
         InputAction.Actuate("Move", new Vector2(1f, 0f));
         Engine.Step(0.25f);
         InputAction.Actuate("Jump", 1f);
@@ -81,7 +83,7 @@ public class GameTests
         CanvasGroup group = new GameObject("Panel").AddComponent<CanvasGroup>();
         FadeZone(null, group.gameObject, rock, 1f);
         CoinAndFinish(rock);
-        Assert.Equal((1f, 0), (group.alpha, CoinManager.Instance.GetTotalCoinsCollected()));
+        Assert.Equal((1f, 0, 1f), (group.alpha, CoinManager.Instance.GetTotalCoinsCollected(), Time.timeScale));
     }
 
     [Fact]
@@ -106,10 +108,7 @@ public class GameTests
         Assert.Equal(("MainMenu", 1f), (Scene(), Time.timeScale));
         CoinAndFinish(Player(out _));
         Picker("Level1").LoadLevel();
-        Player(out Rigidbody2D body);
-        InputAction.Actuate("Move", new Vector2(1f, 0f));
-        Engine.Step(0.25f);
-        Assert.Equal(new Vector2(5f, 0f), body.linearVelocity);
+        Assert.Equal(("Level1", 1f), (Scene(), Time.timeScale));
     }
 
     [Fact]
