@@ -101,9 +101,9 @@ public class PlayerMovement : MonoBehaviour
 
         // Only the velocity along transform.up survives; the sideways part is replaced by input.
         // Up (0,1), right (1,0), velocity (3,-4), input 1, speed 5 gives (5,-4).
-        Vector2 localDown = transform.up;
-        float verticalVelocity = Vector2.Dot(rb.linearVelocity, localDown);
-        Vector2 preservedVerticalVelocity = localDown * verticalVelocity;
+        Vector2 localUp = transform.up;
+        float verticalVelocity = Vector2.Dot(rb.linearVelocity, localUp);
+        Vector2 preservedVerticalVelocity = localUp * verticalVelocity;
 
         rb.linearVelocity = horizontalVelocity + preservedVerticalVelocity;
     }
