@@ -1,4 +1,4 @@
-// The start: plays the engine's part and prints what each job did.
+// The start: plays the engine's part and prints what each script did.
 using System;
 using TMPro;
 using UnityEngine;
